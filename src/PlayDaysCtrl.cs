@@ -37,8 +37,8 @@ public class PlayDaysCtrl : Singleton<PlayDaysCtrl> {
          
         newDate = DateTime.Now;
 
-        // Days counts whole 24-hour periods, not calendar dates: 23:00 to 08:00 next day gives 0.
-        TimeSpan TimeResult = newDate - OldDate;
+        // Calendar dates count: 23:00 to 08:00 next day gives 1.
+        TimeSpan TimeResult = newDate.Date - OldDate.Date;
 
         int MinusDay = TimeResult.Days;
 

@@ -172,11 +172,9 @@ public class ScoreCtrlAddCtrl : Singleton<ScoreCtrlAddCtrl>
             {
                 _AddScore = (int)(Mathf.Round(StepCount * GlobalData.ExplosionPoint_Mon));
             }
-            // Both branches use StepCount, so monster and wall scores follow the combo count even
-            // under the distance rule.
             if (GlobalData.IsGetDistScore)
             {
-                _AddScore = (int)(Mathf.Round(StepCount * GlobalData.ExplosionPoint_Mon));
+                _AddScore = (int)(Mathf.Round(_DistStepCount * GlobalData.ExplosionPoint_Mon));
             }
 
             ScoreCtrl.Instance.ScoreCheck(_AddScore, _GetPos);
@@ -212,7 +210,7 @@ public class ScoreCtrlAddCtrl : Singleton<ScoreCtrlAddCtrl>
             }
             if (GlobalData.IsGetDistScore)
             {
-                _AddScore = (int)(Mathf.Round(StepCount * GlobalData.ExplosionPoint_Wall));
+                _AddScore = (int)(Mathf.Round(_DistStepCount * GlobalData.ExplosionPoint_Wall));
             }
 
             ScoreCtrl.Instance.ScoreCheck(_AddScore, _GetPos);

@@ -49,32 +49,10 @@ public class StopWatch : Singleton<StopWatch>
             CurTimeScore = (int)CurScoreF; // 소숫점 제거
             CurTimeScore++;
             
-            // Adding deltaTime and truncating to int discards fractions, so this counts frames,
-            // not milliseconds.
-            MillisecValue += Time.deltaTime;
-
-            MillisecValue = (int)MillisecValue;
-            
-            // Ticks 0 to 100 roll into one second, so a displayed second lasts about 102 frames,
-            // not real time.
-            if (MillisecValue > 100)
-            { 
-                SecValue++;
-                MillisecValue = 0;
-                     
-            }else
-            {
-                MillisecValue++;
-            }
-
-
-
-            // Seconds run to 61 before rolling, so the display can show 61.
-            if (SecValue > 60)
-            { 
-                MinValue++;
-                SecValue = 0; 
-            }
+            // Minutes, seconds and hundredths of the time played.
+            MillisecValue = (int)(CurScoreF * 100) % 100;
+            SecValue = (int)CurScoreF % 60;
+            MinValue = (int)CurScoreF / 60;
              
 
         }

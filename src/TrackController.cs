@@ -35,6 +35,12 @@ public class TrackController : MonoBehaviour
         }
     }
 
+    // Keeps itself across loads through Instance and starts the trackers.
+    void Start()
+    {
+        Instance.Init();
+    }
+
     public enum CATEGORY
     {
         Funnel,

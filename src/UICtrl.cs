@@ -295,6 +295,11 @@ public class UICtrl : Singleton<UICtrl>
 
 		Singleton<ScoreCtrl>.Instance.StageProgressBarAnimSet(0);
 
+		if (TrackController.Instance != null)
+		{
+			TrackController.Instance.TapToStart();
+		}
+
 		GameStart();
 	}
 

@@ -117,7 +117,7 @@ public static class Scenes
         character.AddComponent<Collider>().isTrigger = true;
         CharCtrl charCtrl = character.AddComponent<CharCtrl>();
         charCtrl.JumpDist = 2;
-        charCtrl.JumpTime = 0.2f;
+        charCtrl.JumpTime = 0.15f;
         character.AddComponent<CharSetCtrl>().CharModel = Enumerable.Range(0, 5).Select(i => Add<MeshRenderer>("Model" + i, character).gameObject).ToArray();
         character.AddComponent<CharColorCtrl>().CharColor = Colors(5);
         GameObject explosion = Obj("Explosion", character, false, "Explosion");

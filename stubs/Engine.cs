@@ -226,6 +226,7 @@ namespace UnityEngine
         /// </summary>
         public static void Reset(params Assembly[] assemblies)
         {
+            objects.ForEach(g => g.destroyed = true);
             if (initial == null)
             {
                 initial = assemblies.Append(typeof(Engine).Assembly).SelectMany(a => a.GetTypes())

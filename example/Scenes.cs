@@ -254,6 +254,8 @@ public static class Scenes
             {
                 Add<Image>(child, item);
             }
+            Add<Text>("Text_New", item.transform.GetChild(2).gameObject).text = item.name + " NEW";
+            Add<Text>("Text_Lock", item.transform.GetChild(3).gameObject).text = item.name + " LOCKED";
         }
         select.NewCharIconLobby = Obj("NewCharIconLobby", ui.StartWin);
         Add<Text>("Text_New", select.NewCharIconLobby).text = "NEW";

@@ -162,7 +162,6 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
 
         public Transform parent { get; private set; }
-        public int childCount { get { return children.Count; } }
 
         // World position from the parent chain, by translation only.
         public Vector3 position
@@ -342,7 +341,7 @@ namespace UnityEngine
         /// Calls a message such as Update on a script, private methods of base classes included.
         /// As in Unity, an exception is logged and the frame goes on.
         /// </summary>
-        public static void Send(Component c, string message, params object[] args)
+        internal static void Send(Component c, string message, params object[] args)
         {
             string key = c.GetType().FullName + "." + message;
             MethodInfo m;

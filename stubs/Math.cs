@@ -25,7 +25,7 @@ namespace UnityEngine
             return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
 
-        public override string ToString() { return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
+        public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z); }
     }
 
     public struct Vector2

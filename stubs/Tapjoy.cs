@@ -21,7 +21,8 @@ namespace TapjoyUnity
             remove { connectSuccess -= value; }
         }
 
-        public static event Action OnConnectFailure = null;
+        // The stand-in always connects.
+        public static event Action OnConnectFailure { add { } remove { } }
 
         static void Connect()
         {

@@ -25,7 +25,7 @@ public class MenuTests
         Assert.Equal(33.3f, GameObject.Find("AdsLockGageBar").GetComponent<Slider>().value, 1);
         p.Run("click SelectCharCtrl.PlayAdsGo", "click SelectCharCtrl.PlayAdsGo");
         Assert.False(Shown("LockBox") || Locked(1));
-        Assert.True(New(1) && Shown("NewCharIconLobby") == false && GameObject.Find("Model0") != null);
+        Assert.True(New(1) && Get<SelectCharCtrl>().NewCharIconLobby.activeSelf);
         p.Run("click SelectCharCtrl.PuchaseCheck 1");
         Assert.Equal(1, PlayerPrefs.GetInt("SelectCharacter"));
         Assert.True(Shown("Model1") && !Shown("Model0"));

@@ -258,7 +258,7 @@ namespace UnityEngine
             building = true;
             scenes[name]();
             building = false;
-            foreach (GameObject go in objects.ToList())
+            foreach (GameObject go in objects.Where(g => (object)g.transform.parent == null).ToList())
             {
                 Wake(go);
             }

@@ -16,6 +16,7 @@ public static class Host
         while ((line = Console.ReadLine()) != null && Run(line))
         {
         }
+        PlayerPrefs.Save();
     }
 
     // A new start of the program.

@@ -20,6 +20,7 @@ public class CharCtrl : Singleton<CharCtrl>
     {
         if (GlobalData.PlayGameBool && !GlobalData.isJump && Input.GetMouseButtonDown(0))
         {
+            Singleton<UICtrl>.Instance.GameStartTouchOff(false);
             StartCoroutine(JumpGo());
         }
     }

@@ -765,6 +765,8 @@ public class UICtrl : Singleton<UICtrl>
 	{
 		Singleton<SoundMgr>.Instance.PlaySound("BtnA");
 		Singleton<ADXCtrl>.Instance.PlayInterstitial(null);
+		GlobalData.FirstGameOverBool = false;
+		GlobalData.FinalGameOverBool = false;
 		LoadMainScene();
 	}
 

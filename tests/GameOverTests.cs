@@ -30,6 +30,9 @@ public class GameOverTests
         log = p.Run("click UICtrl.RetryGo", "wait 0.1");
         Assert.Contains("Ad: interstitial shown", log);
         Assert.True(Shown("StartWin"));
+        p.StartGame();
+        p.Run("touch Character Mon0");
+        Assert.True(Shown("ReviveWin"));
     }
 
     [Fact]

@@ -57,7 +57,9 @@ public class PlayTests
         p.Run("tap", "wait 0.5");
         Assert.Equal(0f, X("Character"));
         p.StartGame();
+        Assert.True(Shown("Text_Tutorial"));
         p.Run("tap", "wait 0.5");
+        Assert.False(Shown("Text_Tutorial"));
         Assert.Equal(2f, X("Character"));
         Assert.Equal(2, GlobalData.CurCharPos);
         Assert.Equal(0.5f, Get<UVAnimCtrl>().GetComponent<Renderer>().material.mainTextureOffset.x);

@@ -200,8 +200,7 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
                 LabelLockCheck(check);
             }
         }
-
-        if (GlobalData.WatchAds[check] <= WatchAdsCount)
+        else if (GlobalData.WatchAds[check] <= WatchAdsCount)
         {
             SetChar(_CheckCharNum);
         }

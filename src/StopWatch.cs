@@ -25,7 +25,7 @@ public class StopWatch : Singleton<StopWatch>
         BestTimeScoreStr = PlayerPrefs.GetString("BestTimeScore");
 
         // 최고점수 체크
-        BestTimeScore = PlayerPrefs.GetInt("BestTimeScore");
+        BestTimeScore = PlayerPrefs.GetInt("BestTimeScoreInt");
 
         // 텍스트 스코어 초기값 셋팅
         CurTimeScoreText.text         = "00 :00 :00";
@@ -76,9 +76,8 @@ public class StopWatch : Singleton<StopWatch>
             BestTimeScoreText.text =  NumString;
             ResultBestTimeScoreText.text = NumString;
 
-            // The int and string share the key "BestTimeScore"; PlayerPrefs stores them apart by
-            // type.
-            PlayerPrefs.SetInt("BestTimeScore", BestTimeScore);
+            // PlayerPrefs keeps one value per key, so the int and the string need keys of their own.
+            PlayerPrefs.SetInt("BestTimeScoreInt", BestTimeScore);
 
             PlayerPrefs.SetString("BestTimeScore", BestTimeScoreStr);
             PlayerPrefs.Save();

@@ -309,7 +309,7 @@ public class UICtrl : Singleton<UICtrl>
 		Singleton<MoveCamera>.Instance.ZoomAnim("Out");
 		GlobalData.IsCamMove = true;
 		GlobalData.IsLobby = false;
-		GlobalData.IsStopWatchGo = true;
+		GlobalData.IsStopWatchGo = false;
 		GameStartTouchOff(true);
 
 		PauseBtnSet(true);

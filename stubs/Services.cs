@@ -37,8 +37,9 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Ints and strings are kept apart by type; Save writes them to the file that PLAYERPREFS_FILE
-    /// names, and a new start reads them back.
+    /// One value per key, as in Unity: setting an int replaces a string of the same key, and the
+    /// other way round. Save writes them to the file that PLAYERPREFS_FILE names, and a new start
+    /// reads them back.
     /// </summary>
     public static class PlayerPrefs
     {
@@ -76,8 +77,8 @@ namespace UnityEngine
 
         public static int GetInt(string key) { Load(); int v; return ints.TryGetValue(key, out v) ? v : 0; }
         public static string GetString(string key) { Load(); string v; return strings.TryGetValue(key, out v) ? v : ""; }
-        public static void SetInt(string key, int value) { Load(); ints[key] = value; }
-        public static void SetString(string key, string value) { Load(); strings[key] = value; }
+        public static void SetInt(string key, int value) { Load(); strings.Remove(key); ints[key] = value; }
+        public static void SetString(string key, string value) { Load(); ints.Remove(key); strings[key] = value; }
         public static void DeleteAll() { Load(); ints.Clear(); strings.Clear(); }
 
         public static void Save()

@@ -26,7 +26,7 @@ public class GameOverTests
         p.Run("wait 5.5", "touch Character Mon0");
         Assert.False(Shown("ReviveWin"));
         Assert.True(Shown("ResultWinB"));
-        Assert.True(PlayerPrefs.GetInt("TotalPlayTime") > 5);
+        Assert.Equal(5, PlayerPrefs.GetInt("TotalPlayTime"));
         log = p.Run("click UICtrl.RetryGo", "wait 0.1");
         Assert.Contains("Ad: interstitial shown", log);
         Assert.True(Shown("StartWin"));
@@ -79,11 +79,11 @@ public class GameOverTests
         Play p = new Play();
         p.StartGame();
         p.Run("wait 61.5");
-        Assert.Matches(@"^01 : 02 : \d\d$", Text("CurTimeScoreText"));
+        Assert.Matches(@"^01 : 01 : \d\d$", Text("CurTimeScoreText"));
         p.Run("touch Character Mon0", "click UICtrl.ReviveSkip");
         string best = Text("ResultBestTimeScoreText");
-        Assert.Matches(@"^01 : 02 : \d\d$", best);
-        Assert.Equal(62, PlayerPrefs.GetInt("TotalPlayTime"));
+        Assert.Matches(@"^01 : 01 : \d\d$", best);
+        Assert.Equal(61, PlayerPrefs.GetInt("TotalPlayTime"));
         p = new Play(prefs: p.Prefs);
         Assert.Equal(best, Text("BestTimeScoreText"));
         p.StartGame();

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty type; nothing in these files reads or creates it.
+/// Empty type; nothing reads or creates it.
 /// </summary>
 public class GeneralSharingiOSBridge
 {

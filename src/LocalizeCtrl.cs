@@ -99,7 +99,7 @@ public class LocalizeCtrl : Singleton<LocalizeCtrl>
                 SelectedLanguageNum = 4;
             }
             // This else pairs only with the Simplified Chinese test, so it also runs for the other
-            // matched languages; the assignment at 617 overwrites it anyway.
+            // matched languages; the assignment after this block overwrites it anyway.
             if (DeviceLanguage == "ChineseSimplified")
             {
                 SelectedLanguage = "ChineseSimplified";

@@ -307,9 +307,6 @@ public class LocalizeData
         "<color=#ffa500ff>取消廣告</color>", //繁體中文
         "<color=#ffa500ff>取消广告</color>"  //简体中文
     };
-    /// <summary>
-    /// The name is spelled PurchaseSucess, so references must use that spelling.
-    /// </summary>
     public static string[] PurchaseSucess = {
         "<color=#ffa500ff>Purchase Successful</color>", //English
         "<color=#ffa500ff>구매 성공</color>", //한국어

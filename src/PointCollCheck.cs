@@ -36,8 +36,8 @@ public class PointCollCheck : MonoBehaviour
     float PointLv2 = 10f;
 
     /// <summary>
-    /// Never set in the shown code, so Awake only fills _FXGet from child 1 when that flag is on;
-    /// otherwise _FXGet must be assigned in the Inspector, because ResetColl and PointGetGo use it.
+    /// Never set, so Awake leaves _FXGet to the Inspector, where it must be assigned because
+    /// ResetColl and PointGetGo use it.
     /// </summary>
     bool IsUseFxget;
 

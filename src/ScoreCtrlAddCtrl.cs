@@ -180,8 +180,7 @@ public class ScoreCtrlAddCtrl : Singleton<ScoreCtrlAddCtrl>
             ScoreCtrl.Instance.ScoreCheck(_AddScore, _GetPos);
         }
 
-        // PointCollCheck only ever passes "IsWallEx", so this branch has no caller in the shown
-        // code.
+        // PointCollCheck only ever passes "IsWallEx", so no call reaches this branch.
         if (_Type == "IsWall")
         {
             if (!GlobalData.isFeverOn)

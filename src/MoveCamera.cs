@@ -131,11 +131,11 @@ public class MoveCamera : Singleton<MoveCamera>
 
 		if (GlobalData.IsHMove)
 		{
-			transform.position = new Vector3((float)GlobalData.CurCharPos, 0, 0);
+			transform.position = new Vector3(GlobalData.CurCharPos, 0, 0);
 		}
 		if (GlobalData.IsVMove)
 		{
-			transform.position = new Vector3(0, 0, (float)GlobalData.CurCharPos);
+			transform.position = new Vector3(0, 0, GlobalData.CurCharPos);
 		}
 
 		isZoomIn = false;

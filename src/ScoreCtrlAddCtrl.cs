@@ -73,11 +73,11 @@ public class ScoreCtrlAddCtrl : Singleton<ScoreCtrlAddCtrl>
         ParticleSystem.EmissionModule emiA = FXStepA.emission;
         // Emission rates follow the combo count at 4, 2 and 1 per count, so a count of 6 gives 24,
         // 12 and 6.
-        emiA.rateOverTime = (int)(Mathf.Round(StepCount*4));
+        emiA.rateOverTime = StepCount*4;
         ParticleSystem.EmissionModule emiB = FXStepB.emission;
-        emiB.rateOverTime = (int)(Mathf.Round(StepCount*2));
+        emiB.rateOverTime = StepCount*2;
         ParticleSystem.EmissionModule emiC = FXStepC.emission;
-        emiC.rateOverTime = (int)(Mathf.Round(StepCount));
+        emiC.rateOverTime = StepCount;
 
         if (GlobalData.IsGetTimeFX)
         {

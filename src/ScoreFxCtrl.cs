@@ -36,7 +36,7 @@ public class ScoreFxCtrl : Singleton<ScoreFxCtrl>
     {
         // The language is read once here, so a language change made after Start is not reflected
         // until this object starts again.
-        SelectedLanguageNum = (int)PlayerPrefs.GetInt("LanguageNum");
+        SelectedLanguageNum = PlayerPrefs.GetInt("LanguageNum");
     }
 
     public void FxComboSet(int _Step, Vector3 _ItemPos)
@@ -66,14 +66,14 @@ public class ScoreFxCtrl : Singleton<ScoreFxCtrl>
             {
                 i = FXCombo.Length - 1;
             }
-            GameObject FxCombo = Instantiate(FXCombo[i], transform.position, Quaternion.identity) as GameObject;
+            GameObject FxCombo = Instantiate(FXCombo[i], transform.position, Quaternion.identity);
             FxCombo.transform.position = _ItemPos + FxComboSetPos;
             FxCombo.transform.rotation = Quaternion.Euler(FxComboSetRot);
         }
 
         if ((IsUseLocalCombo == true) && (GlobalData.IsLobby == false))
         {
-            GameObject FxCombo = Instantiate(FXStep, transform.position, Quaternion.identity) as GameObject;
+            GameObject FxCombo = Instantiate(FXStep, transform.position, Quaternion.identity);
             FxCombo.transform.position = _ItemPos + FxComboSetPos;
             FxCombo.transform.rotation = Quaternion.Euler(FxComboSetRot);
 
@@ -87,7 +87,7 @@ public class ScoreFxCtrl : Singleton<ScoreFxCtrl>
             {
                 // Fonts and FontMats are indexed by the saved language number and need an entry
                 // for every language.
-                FXStepTxt.GetComponent<TextMesh>().font = Fonts[SelectedLanguageNum];
+                FXStepTxt.font = Fonts[SelectedLanguageNum];
                 FXStepTxt.GetComponent<MeshRenderer>().material = FontMats[SelectedLanguageNum];
             }
             // FXStepText and FXStepColor need an entry for each of the six tiers.
@@ -95,17 +95,17 @@ public class ScoreFxCtrl : Singleton<ScoreFxCtrl>
             Backrenderer.material.color = FXStepColor[i];
 
             if (i == 0)
-                FXStepTxt.text = LocalizeData.CoolLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.CoolLocal[SelectedLanguageNum];
             if (i == 1)
-                FXStepTxt.text = LocalizeData.GreatLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.GreatLocal[SelectedLanguageNum];
             if (i == 2)
-                FXStepTxt.text = LocalizeData.AwesomeLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.AwesomeLocal[SelectedLanguageNum];
             if (i == 3)
-                FXStepTxt.text = LocalizeData.AmazingLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.AmazingLocal[SelectedLanguageNum];
             if (i == 4)
-                FXStepTxt.text = LocalizeData.FantasticLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.FantasticLocal[SelectedLanguageNum];
             if (i == 5)
-                FXStepTxt.text = LocalizeData.MarvelousLocal[SelectedLanguageNum].ToString();
+                FXStepTxt.text = LocalizeData.MarvelousLocal[SelectedLanguageNum];
         }
     }
 
@@ -114,14 +114,14 @@ public class ScoreFxCtrl : Singleton<ScoreFxCtrl>
         // Zero or negative points spawn no text.
         if (_Point > 0)
         {
-            GameObject FxCombo = Instantiate(FXStepPoint, transform.position, Quaternion.identity) as GameObject;
+            GameObject FxCombo = Instantiate(FXStepPoint, transform.position, Quaternion.identity);
             FxCombo.transform.position = _ScorePos + FxStepPointPos;
             FxCombo.transform.rotation = Quaternion.Euler(FxStepPointRot);
             GameObject FontTxt = FxCombo.transform.GetChild(0).gameObject;
             StepPointTxt = FontTxt.GetComponent<TextMesh>();
             if (IsUseLocalFontCombo == true)
             {
-                StepPointTxt.GetComponent<TextMesh>().font = Fonts[SelectedLanguageNum];
+                StepPointTxt.font = Fonts[SelectedLanguageNum];
                 StepPointTxt.GetComponent<MeshRenderer>().material = FontMats[SelectedLanguageNum];
             }
             StepPointTxt.text = _Point.ToString();

@@ -230,7 +230,7 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
             Image Img_CheckIcon = Obj_CheckIcon.GetComponent<Image>();
             Img_CheckIcon.color = new Color32(255, 255, 255, 0);
 
-            Image Img_Bg = Item_Character[i].gameObject.GetComponent<Image>();
+            Image Img_Bg = Item_Character[i].GetComponent<Image>();
             // Every background is dimmed, and only the selected one is lit below.
             Img_Bg.color = new Color32(0, 0, 0, 60);
         }
@@ -239,7 +239,7 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
         Image Img_CheckChk = Obj_CheckChk.GetComponent<Image>();
         Img_CheckChk.color = Color.white;
 
-        Image Img_BgChk = Item_Character[Set_CharNum].gameObject.GetComponent<Image>();
+        Image Img_BgChk = Item_Character[Set_CharNum].GetComponent<Image>();
         Img_BgChk.color = new Color32(255, 255, 255, 160);
 
         if (PuchaceInt != 1)

@@ -91,8 +91,8 @@ public class StopWatch : Singleton<StopWatch>
         GlobalData.IsStopWatchGo = false;
 
         _TotalPlayTime = PlayerPrefs.GetInt("TotalPlayTime");
-        // Adds only minutes and seconds, dropping ticks: 2 min 15 s adds 135.
-        int AddPlayTime        = (int)Mathf.Round(MinValue * 60 + SecValue);
+        // Adds only minutes and seconds, dropping hundredths: 2 min 15 s adds 135.
+        int AddPlayTime        = MinValue * 60 + SecValue;
         int SaveTotalPlayTime  = _TotalPlayTime + AddPlayTime;
         PlayerPrefs.SetInt("TotalPlayTime", SaveTotalPlayTime);
          

@@ -876,7 +876,7 @@ public class UICtrl : Singleton<UICtrl>
 	{
 		Singleton<SoundMgr>.Instance.PlaySound("BtnA");
 		PopUpWin.SetActive(true);
-		Text_MessagePopUp.text = _Message.ToString();
+		Text_MessagePopUp.text = _Message;
 		IsPopUpWinOpen = true;
 	}
 

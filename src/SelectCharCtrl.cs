@@ -175,10 +175,9 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
         Singleton<SoundMgr>.Instance.PlaySound("BtnB");
         PlayerPrefsGet();
 
-        int check = _CheckCharNum;
         _CharNum = _CheckCharNum;
 
-        string PuchaceString = "Character" + check;
+        string PuchaceString = "Character" + _CheckCharNum;
         PuchaceInt = PlayerPrefs.GetInt(PuchaceString);
 
         string WatchAdsCountStr = "AdsCount" + _CharNum;
@@ -186,9 +185,9 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
 
         // The two ad checks are opposites, so exactly one branch runs. The stat goals are only
         // checked when the ad goal has not been met.
-        if (GlobalData.WatchAds[check] > WatchAdsCount)
+        if (GlobalData.WatchAds[_CheckCharNum] > WatchAdsCount)
         {
-            if (_BestScore >= GlobalData.BestScore[check] && _StageLv >= GlobalData.StageLv[check] && _TotalScore >= GlobalData.TotalScore[check] && _PlayDayTime >= GlobalData.PlayDayTime[check])
+            if (_BestScore >= GlobalData.BestScore[_CheckCharNum] && _StageLv >= GlobalData.StageLv[_CheckCharNum] && _TotalScore >= GlobalData.TotalScore[_CheckCharNum] && _PlayDayTime >= GlobalData.PlayDayTime[_CheckCharNum])
             {
                 SetChar(_CheckCharNum);
             }
@@ -197,10 +196,10 @@ public class SelectCharCtrl : Singleton<SelectCharCtrl>
                 LockBox.SetActive(true);
                 GlobalData.IsCharWinPopUpOpen = true;
 
-                LabelLockCheck(check);
+                LabelLockCheck(_CheckCharNum);
             }
         }
-        else if (GlobalData.WatchAds[check] <= WatchAdsCount)
+        else if (GlobalData.WatchAds[_CheckCharNum] <= WatchAdsCount)
         {
             SetChar(_CheckCharNum);
         }

@@ -134,7 +134,7 @@ namespace Pritavel.TapjoyEvent
 
         public void AppLaunch()
         {
-            Debug.Log("TrackController::AppLaunch()");
+            Debug.Log("TapjoyEvent::AppLaunch()");
             TrackingEvent("Funnel", "AppLaunch", string.Empty, string.Empty, string.Empty, DEFAULT_VALUE, string.Empty, DEFAULT_VALUE, string.Empty, DEFAULT_VALUE);
         }
 
